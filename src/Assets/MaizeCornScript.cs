@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public partial class MaizeCornScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		outerBound = new Vector3 (-50, 50, 3);
+		startPos = new Vector3 (20, -13, 3);
+		transform.position = outerBound;
+	}
+	
+	void FixedUpdate () {
+		if (transform.position.x > outerBound.x)
+			transform.Translate (-0.5f, 0.1f, 0);
+	}
+
+	public void resetCorn()
+	{
+		transform.position = startPos;
+	}
+}
