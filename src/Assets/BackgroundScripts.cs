@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class BackgroundScripts : MonoBehaviour {
 
+	float rotationSpeed;
+	float Yrotation;
+
 	// Use this for initialization
 	void Start () {
 		rotationSpeed = 0.02f;

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 public partial class InputHandeler : MonoBehaviour 
 {
+	List<KeyCode> keyListMovement;
+	List<KeyCode> keyListOther;
+
 	public InputHandeler()
 	{
 		keyListMovement = new List<KeyCode> ();

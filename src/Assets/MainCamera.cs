@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class script_main_camera : MonoBehaviour {
 
+	bool isRotating;
+	public float speed = 30f;
+
 	// Use this for initialization
 	void Start () {
 		isRotating = false;

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class MaizeCornScript : MonoBehaviour {
 
+	Vector3 outerBound;
+	Vector3 startPos;
+
 	// Use this for initialization
 	void Start () {
 		outerBound = new Vector3 (-50, 50, 3);

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class PlayerMovement : MonoBehaviour {
 
+	public float PlayerSpeed = 0.1f;
+	public bool two_D;
+
 	// Use this for initialization
 	void Start () {
 	}

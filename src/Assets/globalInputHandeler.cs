@@ -3,6 +3,10 @@ using System.Collections.Generic;
 
 public partial class globalInputHandeler : MonoBehaviour {
 
+	List<KeyCode> keyListOther;
+	public bool testing;
+	public GameObject player, mainCam, playerCam, cubeCam, smokeCam;
+
 	public globalInputHandeler(){
 		keyListOther = new List<KeyCode> ();
 		keyListOther.Add (KeyCode.Q);
