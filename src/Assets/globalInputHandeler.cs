@@ -97,18 +97,18 @@ public partial class globalInputHandeler : MonoBehaviour {
 		}
 		if (Input.GetKeyDown(keyListOther[2])) //Z key randomizes wall locations
 		{
-			GameObject player = GameObject.Find ("Walls");
-			player.GetComponent<script_wall>().RandomWalls();
+			GameObject walls = GameObject.Find ("Walls");
+			walls.GetComponent<script_wall>().RandomWalls();
 		}
 		if (Input.GetKeyDown(keyListOther[3])) //X key turns on all walls
 		{
-			GameObject player = GameObject.Find ("Walls");
-			player.GetComponent<script_wall>().SetWalls(true);
+			GameObject walls = GameObject.Find ("Walls");
+			walls.GetComponent<script_wall>().SetWalls(true);
 		}
 		if (Input.GetKeyDown(keyListOther[4])) //C key turns off all walls
 		{
-			GameObject player = GameObject.Find ("Walls");
-			player.GetComponent<script_wall>().SetWalls(false);
+			GameObject walls = GameObject.Find ("Walls");
+			walls.GetComponent<script_wall>().SetWalls(false);
 		}
 		if (Input.GetKeyDown(keyListOther[5])) //V key turns Player on and off
 		{
@@ -166,13 +166,13 @@ public partial class globalInputHandeler : MonoBehaviour {
 		}
 		if (Input.GetKeyDown(keyListOther[16]))
 		{
-			GameObject maizeCorn = GameObject.Find ("Canvas");
-			maizeCorn.GetComponent<Canvas>().enabled = !maizeCorn.GetComponent<Canvas>().enabled;
+			GameObject canvas = GameObject.Find ("Canvas");
+			canvas.GetComponent<Canvas>().enabled = !canvas.GetComponent<Canvas>().enabled;
 		}
 		if (Input.GetKeyDown(keyListOther[17])) 
 		{
-			GameObject maizeCorn = GameObject.Find ("Background");
-			maizeCorn.GetComponent<BackgroundScripts>().ToggleFlippingAround();
+			GameObject bg = GameObject.Find ("Background");
+			bg.GetComponent<BackgroundScripts>().ToggleFlippingAround();
 		}
 			
 	}
