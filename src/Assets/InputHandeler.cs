@@ -95,10 +95,10 @@ public partial class InputHandeler : MonoBehaviour
 
 		if (Input.GetKeyDown (keyListOther[0]))
 		{
-			GameObject player1 = GameObject.Find ("Smoke_B");
-			GameObject player2 = GameObject.Find ("Smoke_O");
-			player1.GetComponent<ParticleSystem>().Play ();
-			player2.GetComponent<ParticleSystem>().Play ();
+			GameObject smokeB = GameObject.Find ("Smoke_B");
+			GameObject smokeO = GameObject.Find ("Smoke_O");
+			smokeB.GetComponent<ParticleSystem>().Play ();
+			smokeO.GetComponent<ParticleSystem>().Play ();
 		}
 
 	}
